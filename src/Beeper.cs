@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+using Microsoft.CompactFramework.Design;
+
+namespace velrara.device
+{
+    /// <summary>
+    /// Manages the beeper
+    /// </summary>
+    [DesktopCompatible(true)]
+    public class Beeper : System.ComponentModel.Component
+    {
+        /// <summary>
+        /// Returns the current version
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals"), DescriptionAttribute("Version info")]
+        public string About { get; }
+        /// <summary>
+        /// Sets the frequency of a beep
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals")]
+        [DescriptionAttribute("Beep frequency (Hz)")]
+        public int Frequency { set { } }
+        /// <summary>
+        /// Sets the time of a beep
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals")]
+        [DescriptionAttribute("Beep time (ms)")]
+        public int Time { set { } }
+        /// <summary>
+        /// Emits a beep
+        /// </summary>
+        public void Beep() { }
+        /// <summary>
+        /// Emits a beep with especified frequency and time
+        /// </summary>
+        /// <param name="f">Frequency</param>
+        /// <param name="g">Time</param>
+        public void Beep(int f, int g) { }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel;
+using Microsoft.CompactFramework.Design;
+
+namespace velrara.device
+{
+    /// <summary>
+    /// Manages the led
+    /// </summary>
+    [DesktopCompatible(true), ToolboxBitmapAttribute("typeof(velrara.device.Led)")]
+    public class Led : System.ComponentModel.Component
+    {
+        /// <summary>
+        ///Returns the current version
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals"), DescriptionAttribute("Version info")]
+        public string About { get; }
+
+        /// <summary>
+        /// Sets whether the led is on or off
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals")]
+        [DescriptionAttribute("Indicates whether the Green Led is on or off.")]
+        public bool SwitchOn { set { } }
+
+        /// <summary>
+        /// Sets the number of pulses to make 
+        /// </summary>
+        public int NofPulses { set { } }
+        /// <summary>
+        /// Sets the duration of a single pulse
+        /// </summary>
+        [CategoryAttribute("Velrara Terminals")]
+        [DescriptionAttribute("Duration of a single pulse (in ms)")]
+        public int PulseDuration { set { } }
+
+        /// <summary>
+        /// Sets the led state
+        /// </summary>
+        /// <param name="f">The led state</param>
+        public void SetLed(bool f) { }
+        /// <summary>
+        /// Toggles up the led
+        /// </summary>
+        public void ToggleLed() { }
+        /// <summary>
+        /// Makes a single pulse
+        /// </summary>
+        public void BlinkLed() { }
+        /// <summary>
+        /// Blinks the led
+        /// </summary>
+        /// <param name="f">Blink option</param>
+        public void BlinkLed(bool f) { }
+        /// <summary>
+        /// Makes a various number of pulses up to especified duration
+        /// </summary>
+        /// <param name="f">The number of pulses to make</param>
+        /// <param name="g">Pulses total duration (in ms)</param>
+        public void BlinkLed(int f, int g) { }
+    }
+}
