@@ -10,32 +10,34 @@ namespace velrara.device
     [DesktopCompatible(true)]
     public class Beeper : System.ComponentModel.Component
     {
+        private int frequency, time;
+
         /// <summary>
         /// Returns the current version
         /// </summary>
         [CategoryAttribute("Velrara Terminals"), DescriptionAttribute("Version info")]
-        public string About { get; }
+        public string About { get { return Device.Version; } }
         /// <summary>
         /// Sets the frequency of a beep
         /// </summary>
         [CategoryAttribute("Velrara Terminals")]
         [DescriptionAttribute("Beep frequency (Hz)")]
-        public int Frequency { set { } }
+        public int Frequency { set { frequency = value; } }
         /// <summary>
         /// Sets the time of a beep
         /// </summary>
         [CategoryAttribute("Velrara Terminals")]
         [DescriptionAttribute("Beep time (ms)")]
-        public int Time { set { } }
+        public int Time { set { time = value; } }
         /// <summary>
         /// Emits a beep
         /// </summary>
-        public void Beep() { }
+        public void Beep() { Terminal.Beep(frequency, time); }
         /// <summary>
         /// Emits a beep with especified frequency and time
         /// </summary>
         /// <param name="f">Frequency</param>
         /// <param name="g">Time</param>
-        public void Beep(int f, int g) { }
+        public void Beep(int f, int g) { Terminal.Beep(f, g); }
     }
 }

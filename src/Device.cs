@@ -10,20 +10,28 @@ namespace velrara.device
     [DesktopCompatible(true)]
     public class Device : System.ComponentModel.Component
     {
+        /// <summary>
+        /// The library's name and version, read from its assembly
+        /// </summary>
+        internal static string Version
+        {
+            get { var f = typeof(Device).Assembly.GetName(); return f.Name + " " + f.Version; }
+        }
+
         ///<summary>
         /// Returns the version info.
         ///</summary>
         [DescriptionAttribute("Version info")]
         [CategoryAttribute("Velrara Terminals")]
-        public string About { get; }
+        public string About { get { return Version; } }
 
         /// <summary>
         /// Makes the device to add a pc card
         /// </summary>
-        public void PcCardEmulateInsertion(uint f) { }
+        public void PcCardEmulateInsertion(uint f) { Terminal.PcCards |= 1u << (int)f; }
         /// <summary>
         /// Makes the device to remove a pc card
         /// </summary>
-        public void PcCardEmulateExtraction(uint f) { }
+        public void PcCardEmulateExtraction(uint f) { Terminal.PcCards &= ~(1u << (int)f); }
     }
 }
