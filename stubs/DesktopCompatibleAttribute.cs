@@ -1,13 +1,10 @@
 // Stands in for the Compact Framework designer's attribute, which no package serves.
-using System;
-
 namespace Microsoft.CompactFramework.Design
 {
     /// <summary>
     /// Marks a component as usable on the desktop
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DesktopCompatibleAttribute : Attribute
+    public sealed class DesktopCompatibleAttribute : System.Attribute
     {
         /// <summary>
         /// Marks the component as desktop compatible or not
