@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Win32;
 
 namespace velrara.device
 {
@@ -10,7 +11,7 @@ namespace velrara.device
         /// <summary>
         /// The predefined root key of a handle, 0x80000000 classes root to 0x80000003 users
         /// </summary>
-        private static Microsoft.Win32.RegistryKey Root(IntPtr f)
+        private static RegistryKey Root(IntPtr f)
         {
             return new[] { Microsoft.Win32.Registry.ClassesRoot, Microsoft.Win32.Registry.CurrentUser,
                 Microsoft.Win32.Registry.LocalMachine, Microsoft.Win32.Registry.Users }[(uint)f.ToInt64() - 0x80000000u];
@@ -52,11 +53,11 @@ namespace velrara.device
         /// <summary>
         /// Sets byte array value in a subkey
         /// </summary>
-        public static void SetValue(IntPtr f, string g, c h, byte[] i)
+        public static void SetValue(IntPtr f, string g, RegistryValueKind h, byte[] i)
         {
-            object j = h == c.String ? System.Text.Encoding.Unicode.GetString(i)
-                : h == c.DWord ? BitConverter.ToInt32(i, 0) : (object)i;
-            Root(f).SetValue(g, j, (Microsoft.Win32.RegistryValueKind)h);
+            object j = h == RegistryValueKind.String ? System.Text.Encoding.Unicode.GetString(i)
+                : h == RegistryValueKind.DWord ? BitConverter.ToInt32(i, 0) : (object)i;
+            Root(f).SetValue(g, j, h);
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace velrara.device
         /// </summary>
         public static void GetValueType(System.IntPtr f, string g, string h, ref System.Type i, ref int j)
         {
-            using (Microsoft.Win32.RegistryKey k = Root(f).OpenSubKey(g))
+            using (RegistryKey k = Root(f).OpenSubKey(g))
             {
                 Describe(k == null ? null : k.GetValue(h), ref i, ref j);
             }

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using Xunit;
 using Registry = velrara.device.Registry;
-using c = velrara.device.c;
 
 public class RegistryTests
 {
@@ -23,8 +22,8 @@ public class RegistryTests
         Registry.SetValue(CurrentUser, "velraraString", "abc");
         Registry.SetValue(CurrentUser, "velraraInt", 7);
         Registry.SetValue(CurrentUser, "velraraBytes", new byte[5]);
-        Registry.SetValue(CurrentUser, "velraraTypedString", c.String, System.Text.Encoding.Unicode.GetBytes("abcd"));
-        Registry.SetValue(CurrentUser, "velraraTypedDWord", c.DWord, BitConverter.GetBytes(-2));
+        Registry.SetValue(CurrentUser, "velraraTypedString", RegistryValueKind.String, System.Text.Encoding.Unicode.GetBytes("abcd"));
+        Registry.SetValue(CurrentUser, "velraraTypedDWord", RegistryValueKind.DWord, BitConverter.GetBytes(-2));
         Registry.CloseKey(CurrentUser);
         try
         {
