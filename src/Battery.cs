@@ -50,18 +50,18 @@ namespace velrara.device
         /// <summary>
         /// Overrides the on paint funcion to draw the battery
         /// </summary>
-        protected override void OnPaint(System.Windows.Forms.PaintEventArgs f)
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
-            base.OnPaint(f);
+            base.OnPaint(e);
             int w = Width - 2, h = Height - 2, level = Terminal.BatteryLevel;
-            using (Brush g = new SolidBrush(level < threshold ? lowBatteryColor : fillColor))
-            using (Pen p = new Pen(ForeColor))
+            using (Brush brush = new SolidBrush(level < threshold ? lowBatteryColor : fillColor))
+            using (Pen pen = new Pen(ForeColor))
             {
                 if (drawDir == EDrawDir.Horizontal)
-                    f.Graphics.FillRectangle(g, 1, 1, w * level / 100, h);
+                    e.Graphics.FillRectangle(brush, 1, 1, w * level / 100, h);
                 else
-                    f.Graphics.FillRectangle(g, 1, 1 + h - h * level / 100, w, h * level / 100);
-                f.Graphics.DrawRectangle(p, 0, 0, w + 1, h + 1);
+                    e.Graphics.FillRectangle(brush, 1, 1 + h - h * level / 100, w, h * level / 100);
+                e.Graphics.DrawRectangle(pen, 0, 0, w + 1, h + 1);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace velrara.device
             timer.Tick += Check;
         }
 
-        private void Check(object f, EventArgs g)
+        private void Check(object sender, EventArgs e)
         {
             bool wasLow = low, hadPower = power;
             low = Terminal.BatteryLevel < threshold;

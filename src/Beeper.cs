@@ -36,8 +36,8 @@ namespace velrara.device
         /// <summary>
         /// Emits a beep with especified frequency and time
         /// </summary>
-        /// <param name="f">Frequency</param>
-        /// <param name="g">Time</param>
-        public void Beep(int f, int g) { Terminal.Beep(f, g); }
+        /// <param name="frequency">Frequency</param>
+        /// <param name="time">Time</param>
+        public void Beep(int frequency, int time) { Terminal.Beep(frequency, time); }
     }
 }

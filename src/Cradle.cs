@@ -22,7 +22,7 @@ namespace velrara.device
             timer.Tick += Check;
         }
 
-        private void Check(object f, EventArgs g)
+        private void Check(object sender, EventArgs e)
         {
             bool was = inCradle;
             inCradle = Terminal.InCradle;

@@ -15,7 +15,7 @@ namespace velrara.device
         /// </summary>
         internal static string Version
         {
-            get { var f = typeof(Device).Assembly.GetName(); return f.Name + " " + f.Version; }
+            get { var name = typeof(Device).Assembly.GetName(); return name.Name + " " + name.Version; }
         }
 
         ///<summary>
@@ -28,10 +28,10 @@ namespace velrara.device
         /// <summary>
         /// Makes the device to add a pc card
         /// </summary>
-        public void PcCardEmulateInsertion(uint f) { Terminal.PcCards |= 1u << (int)f; }
+        public void PcCardEmulateInsertion(uint slot) { Terminal.PcCards |= 1u << (int)slot; }
         /// <summary>
         /// Makes the device to remove a pc card
         /// </summary>
-        public void PcCardEmulateExtraction(uint f) { Terminal.PcCards &= ~(1u << (int)f); }
+        public void PcCardEmulateExtraction(uint slot) { Terminal.PcCards &= ~(1u << (int)slot); }
     }
 }

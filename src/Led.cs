@@ -40,8 +40,8 @@ namespace velrara.device
         /// <summary>
         /// Sets the led state
         /// </summary>
-        /// <param name="f">The led state</param>
-        public void SetLed(bool f) { Terminal.SetLed(f, 0, 0); }
+        /// <param name="on">The led state</param>
+        public void SetLed(bool on) { Terminal.SetLed(on, 0, 0); }
         /// <summary>
         /// Toggles up the led
         /// </summary>
@@ -53,13 +53,13 @@ namespace velrara.device
         /// <summary>
         /// Blinks the led
         /// </summary>
-        /// <param name="f">Blink option</param>
-        public void BlinkLed(bool f) { if (f) Terminal.SetLed(true, nofPulses, pulseDuration); else SetLed(false); }
+        /// <param name="blink">Blink option</param>
+        public void BlinkLed(bool blink) { if (blink) Terminal.SetLed(true, nofPulses, pulseDuration); else SetLed(false); }
         /// <summary>
         /// Makes a various number of pulses up to especified duration
         /// </summary>
-        /// <param name="f">The number of pulses to make</param>
-        /// <param name="g">Pulses total duration (in ms)</param>
-        public void BlinkLed(int f, int g) { Terminal.SetLed(true, f, g / f); }
+        /// <param name="pulses">The number of pulses to make</param>
+        /// <param name="totalDuration">Pulses total duration (in ms)</param>
+        public void BlinkLed(int pulses, int totalDuration) { Terminal.SetLed(true, pulses, totalDuration / pulses); }
     }
 }

@@ -11,68 +11,67 @@ namespace velrara.device
         /// <summary>
         /// The predefined root key of a handle, 0x80000000 classes root to 0x80000003 users
         /// </summary>
-        private static RegistryKey Root(IntPtr f)
+        private static RegistryKey Root(IntPtr key)
         {
             return new[] { Microsoft.Win32.Registry.ClassesRoot, Microsoft.Win32.Registry.CurrentUser,
-                Microsoft.Win32.Registry.LocalMachine, Microsoft.Win32.Registry.Users }[(uint)f.ToInt64() - 0x80000000u];
+                Microsoft.Win32.Registry.LocalMachine, Microsoft.Win32.Registry.Users }[(uint)key.ToInt64() - 0x80000000u];
         }
 
         /// <summary>
         /// Gives the type of a value's data and its size as the registry stores it
         /// </summary>
-        private static void Describe(object f, ref Type g, ref int h)
+        private static void Describe(object value, ref Type type, ref int size)
         {
-            g = f == null ? null : f.GetType();
-            h = f is string ? ((string)f).Length * 2 + 2 : f is int ? 4 : f is byte[] ? ((byte[])f).Length : 0;
+            type = value == null ? null : value.GetType();
+            size = value is string ? ((string)value).Length * 2 + 2 : value is int ? 4 : value is byte[] ? ((byte[])value).Length : 0;
         }
 
         /// <summary>
         /// Deletes a selcted key
         /// </summary>
-        public static void DeleteKey(IntPtr f, string g) { Root(f).DeleteSubKeyTree(g, false); }
+        public static void DeleteKey(IntPtr key, string subKey) { Root(key).DeleteSubKeyTree(subKey, false); }
 
         /// <summary>
         /// Closes the key
         /// </summary>
-        public static void CloseKey(IntPtr f) { Root(f).Close(); }
+        public static void CloseKey(IntPtr key) { Root(key).Close(); }
 
         /// <summary>
         /// Sets string value in the key
         /// </summary>
-        public static void SetValue(IntPtr f, string g, string h) { Root(f).SetValue(g, h); }
+        public static void SetValue(IntPtr key, string name, string value) { Root(key).SetValue(name, value); }
         /// <summary>
         /// Sets integer value in the key
         /// </summary>
-        public static void SetValue(IntPtr f, string g, int h) { Root(f).SetValue(g, h); }
+        public static void SetValue(IntPtr key, string name, int value) { Root(key).SetValue(name, value); }
 
         /// <summary>
         /// Sets byte array value int the key
         /// </summary>
-        public static void SetValue(IntPtr f, string g, byte[] h) { Root(f).SetValue(g, h); }
+        public static void SetValue(IntPtr key, string name, byte[] value) { Root(key).SetValue(name, value); }
 
         /// <summary>
         /// Sets byte array value in a subkey
         /// </summary>
-        public static void SetValue(IntPtr f, string g, RegistryValueKind h, byte[] i)
+        public static void SetValue(IntPtr key, string name, RegistryValueKind kind, byte[] value)
         {
-            object j = h == RegistryValueKind.String ? System.Text.Encoding.Unicode.GetString(i)
-                : h == RegistryValueKind.DWord ? BitConverter.ToInt32(i, 0) : (object)i;
-            Root(f).SetValue(g, j, h);
+            Root(key).SetValue(name, kind == RegistryValueKind.String ? System.Text.Encoding.Unicode.GetString(value)
+                : kind == RegistryValueKind.DWord ? BitConverter.ToInt32(value, 0) : (object)value, kind);
         }
 
         /// <summary>
         /// Gets the key type and size
         /// </summary>
-        public static void GetValueType(System.IntPtr f, string g, string h, ref System.Type i, ref int j)
+        public static void GetValueType(System.IntPtr key, string subKey, string name, ref System.Type type, ref int size)
         {
-            using (RegistryKey k = Root(f).OpenSubKey(g))
+            using (RegistryKey opened = Root(key).OpenSubKey(subKey))
             {
-                Describe(k == null ? null : k.GetValue(h), ref i, ref j);
+                Describe(opened == null ? null : opened.GetValue(name), ref type, ref size);
             }
         }
         /// <summary>
         /// Gets the value type and size
         /// </summary>
-        public static void GetValueType(System.IntPtr f, string g, ref System.Type h, ref int i) { Describe(Root(f).GetValue(g), ref h, ref i); }
+        public static void GetValueType(System.IntPtr key, string name, ref System.Type type, ref int size) { Describe(Root(key).GetValue(name), ref type, ref size); }
     }
 }

@@ -9,6 +9,6 @@ namespace Microsoft.CompactFramework.Design
         /// <summary>
         /// Marks the component as desktop compatible or not
         /// </summary>
-        public DesktopCompatibleAttribute(bool f) { }
+        public DesktopCompatibleAttribute(bool compatible) { }
     }
 }
