@@ -8,18 +8,18 @@ using velrara.device;
 static class Program
 {
     [STAThread]
-    static void Main(string[] f)
+    static void Main(string[] args)
     {
-        Terminal.BatteryLevel = f.Length > 0 ? int.Parse(f[0]) : 100;
-        var g = new Form { Text = "Velrara battery " + Terminal.BatteryLevel + "%" };
-        g.Controls.Add(new Battery { Dock = DockStyle.Fill, Threshold = 20 });
-        var h = new Beeper { Frequency = 2000, Time = 200 };
-        var i = new BatteryMonitor { Threshold = 20, Interval = 1000, Enabled = true };
-        i.OnLowBattery += (j, k) =>
+        Terminal.BatteryLevel = args.Length > 0 ? int.Parse(args[0]) : 100;
+        var form = new Form { Text = "Velrara battery " + Terminal.BatteryLevel + "%" };
+        form.Controls.Add(new Battery { Dock = DockStyle.Fill, Threshold = 20 });
+        var beeper = new Beeper { Frequency = 2000, Time = 200 };
+        var monitor = new BatteryMonitor { Threshold = 20, Interval = 1000, Enabled = true };
+        monitor.OnLowBattery += (sender, e) =>
         {
-            h.Beep();
+            beeper.Beep();
             Console.WriteLine("Low battery: " + Terminal.BatteryLevel + "%, beeped at " + Terminal.BeepFrequency + " Hz");
         };
-        Application.Run(g);
+        Application.Run(form);
     }
 }

@@ -7,13 +7,13 @@ public class RegistryTests
 {
     static readonly IntPtr CurrentUser = new IntPtr(0x80000001);
 
-    static void Check(string f, Type g, int h)
+    static void Check(string name, Type expectedType, int expectedSize)
     {
-        Type i = typeof(object);
-        int j = -1;
-        Registry.GetValueType(CurrentUser, f, ref i, ref j);
-        Assert.Equal(g, i);
-        Assert.Equal(h, j);
+        Type type = typeof(object);
+        int size = -1;
+        Registry.GetValueType(CurrentUser, name, ref type, ref size);
+        Assert.Equal(expectedType, type);
+        Assert.Equal(expectedSize, size);
     }
 
     [Fact]
@@ -37,8 +37,8 @@ public class RegistryTests
         }
         finally
         {
-            foreach (string f in new[] { "velraraString", "velraraInt", "velraraBytes", "velraraTypedString", "velraraTypedDWord" })
-                Microsoft.Win32.Registry.CurrentUser.DeleteValue(f, false);
+            foreach (string name in new[] { "velraraString", "velraraInt", "velraraBytes", "velraraTypedString", "velraraTypedDWord" })
+                Microsoft.Win32.Registry.CurrentUser.DeleteValue(name, false);
             Registry.CloseKey(CurrentUser);
         }
     }
@@ -46,18 +46,18 @@ public class RegistryTests
     [Fact]
     public void SubkeyValueIsFoundAndDeletedWithItsKey()
     {
-        using (RegistryKey f = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"velraraTest\inner"))
-            f.SetValue("v", "xy");
-        Type g = null;
-        int h = 0;
-        Registry.GetValueType(CurrentUser, @"velraraTest\inner", "v", ref g, ref h);
-        Assert.Equal(typeof(string), g);
-        Assert.Equal(6, h);
+        using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"velraraTest\inner"))
+            key.SetValue("v", "xy");
+        Type type = null;
+        int size = 0;
+        Registry.GetValueType(CurrentUser, @"velraraTest\inner", "v", ref type, ref size);
+        Assert.Equal(typeof(string), type);
+        Assert.Equal(6, size);
         Registry.DeleteKey(CurrentUser, "velraraTest");
         Registry.DeleteKey(CurrentUser, "velraraTest");
-        Registry.GetValueType(CurrentUser, @"velraraTest\inner", "v", ref g, ref h);
-        Assert.Null(g);
-        Assert.Equal(0, h);
+        Registry.GetValueType(CurrentUser, @"velraraTest\inner", "v", ref type, ref size);
+        Assert.Null(type);
+        Assert.Equal(0, size);
         Assert.Null(Microsoft.Win32.Registry.CurrentUser.OpenSubKey("velraraTest"));
     }
 }
