@@ -8,7 +8,7 @@ namespace velrara.device
     /// <summary>
     /// Manages the led
     /// </summary>
-    [DesktopCompatible(true), ToolboxBitmapAttribute("typeof(velrara.device.Led)")]
+    [DesktopCompatible(true), ToolboxBitmapAttribute(typeof(velrara.device.Led))]
     public class Led : System.ComponentModel.Component
     {
         private int nofPulses, pulseDuration;
