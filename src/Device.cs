@@ -15,7 +15,7 @@ namespace velrara.device
         /// </summary>
         internal static string Version
         {
-            get { var name = typeof(Device).Assembly.GetName(); return name.Name + " " + name.Version; }
+            get { var assembly = typeof(Device).Assembly.GetName(); return assembly.Name + " " + assembly.Version; }
         }
 
         ///<summary>
